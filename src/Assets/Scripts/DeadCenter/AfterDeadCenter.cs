@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AfterDeadCenter : MonoBehaviour
+{
+    public GameObject deadCenterUI;
+
+    public void endDeadCenterUI()
+    {
+        deadCenterUI.SetActive(false);
+    }
+}

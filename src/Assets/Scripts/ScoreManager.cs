@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScoreManager : MonoBehaviour
+{
+    private GameObject player;
+    private DeadCenterText deadCenterCount;
+    public Text scoreText;
+    private int score;
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        player = GameObject.FindGameObjectWithTag("Player");
+        deadCenterCount = FindObjectOfType<DeadCenterText>();
+
+    }
+
+    // Update is called once per frame
+    void FixedUpdate()
+    {
+
+        if (deadCenterCount.getDeadCenter() > 1)
+        {
+            score = (int)(player.transform.position.z / 2 * deadCenterCount.getDeadCenter());
+            scoreText.text = score.ToString() + " x" + deadCenterCount.getDeadCenter();
+        }
+        else
+        {
+            score = (int)(player.transform.position.z / 2);
+            scoreText.text = (score.ToString());
+        }
+
+    }
+
+    public int getScore()
+    {
+        return score;
+    }
+}

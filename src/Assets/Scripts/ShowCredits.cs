@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ShowCredits : MonoBehaviour
+{
+    public void onCreditsClick()
+    {
+        SceneManager.LoadScene(2);
+    }
+}

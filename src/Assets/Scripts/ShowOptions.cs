@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ShowOptions : MonoBehaviour
+{
+    public void onOptionsClick()
+    {
+        SceneManager.LoadScene(4);
+    }
+}
