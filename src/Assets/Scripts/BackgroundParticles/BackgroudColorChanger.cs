@@ -22,7 +22,9 @@ public class BackgroudColorChanger : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (currColor == color[i + 1] && i < color.Length - 1)
+        if (currColor == color[i + 1])
+            t = 0;
+        if (currColor == color[i + 1] && i < color.Length - 2)
             i++;
         else if (currColor == color[color.Length - 1])
             i = 0;
