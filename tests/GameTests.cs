@@ -137,4 +137,15 @@ public class GameTests
         Scenes.Run(2);
         Near(offset, CameraToBall);
     }
+
+    [Fact]
+    public void KeptOptionManagerPlacesTheGameCameraForTheZoom()
+    {
+        Scenes.Launch();
+        new GameObject("OptionManager").AddComponent<OptionManager>();
+        PlayerPrefs.SetInt("ZoomZ", 1);
+        Scenes.Run(Scenes.Frame);
+        Scenes.Click<StartGame>(start => start.onStartClick());
+        Near(new Vector3(0, 4.0f, -9.0f), Camera.main.transform.position);
+    }
 }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -23,6 +24,7 @@ namespace UnityEngine
             Input.acceleration = new Vector3();
             Application.quitRequested = false;
             buildScene = build;
+            SceneManager.sceneLoaded = null;
         }
 
         public static void Step(float seconds)
@@ -34,6 +36,11 @@ namespace UnityEngine
                     behaviour.awoken = true;
                     behaviour.Call("Awake");
                 }
+            if (SceneManager.loaded)
+            {
+                SceneManager.loaded = false;
+                SceneManager.sceneLoaded?.Invoke(SceneManager.GetActiveScene(), LoadSceneMode.Single);
+            }
             foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
                 if (!behaviour.started && behaviour.enabled && Active(behaviour))
                 {
@@ -109,9 +116,18 @@ namespace UnityEngine.SceneManagement
         public int buildIndex { get; internal set; }
     }
 
+    public enum LoadSceneMode
+    {
+        Single
+    }
+
     public static class SceneManager
     {
         static int active;
+        internal static bool loaded;
+
+        // Called once the loaded scene's objects have woken, before they start.
+        public static Action<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() => new Scene { buildIndex = active };
 
@@ -123,6 +139,7 @@ namespace UnityEngine.SceneManagement
                     Object.Destroy(go);
             active = sceneBuildIndex;
             Engine.buildScene(sceneBuildIndex);
+            loaded = true;
         }
     }
 }

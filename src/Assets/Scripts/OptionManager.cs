@@ -20,6 +20,7 @@ public class OptionManager : MonoBehaviour
             return;
         }
         DontDestroyOnLoad(gameObject);
+        SceneManager.sceneLoaded += (scene, mode) => Start();
     }
 
     // Start is called before the first frame update
