@@ -36,9 +36,9 @@ public class AudioManager : MonoBehaviour
 
     }
 
-    internal void Stop(string v)
+    internal void Stop(string name)
     {
-        Sound s = Array.Find(sounds, sounds => sounds.name == v);
+        Sound s = Array.Find(sounds, sound => sound.name == name);
         if (s == null)
             return;
         s.source.Stop();
@@ -54,7 +54,7 @@ public class AudioManager : MonoBehaviour
 
     public void Play(string name)
     {
-        Sound s = Array.Find(sounds, sounds => sounds.name == name);
+        Sound s = Array.Find(sounds, sound => sound.name == name);
         if (s == null)
             return;
         s.source.Play();
