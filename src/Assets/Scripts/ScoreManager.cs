@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class ScoreManager : MonoBehaviour
 {
     private GameObject player;
-    private DeadCenterText deadCenterCount;
+    private DeadCenterText deadCenterText;
     public Text scoreText;
     private int score;
 
@@ -13,7 +13,7 @@ public class ScoreManager : MonoBehaviour
     void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");
-        deadCenterCount = FindObjectOfType<DeadCenterText>();
+        deadCenterText = FindObjectOfType<DeadCenterText>();
 
     }
 
@@ -21,10 +21,10 @@ public class ScoreManager : MonoBehaviour
     void FixedUpdate()
     {
 
-        if (deadCenterCount.getDeadCenter() > 1)
+        if (deadCenterText.getDeadCenter() > 1)
         {
-            score = (int)(player.transform.position.z / 2 * deadCenterCount.getDeadCenter());
-            scoreText.text = score.ToString() + " x" + deadCenterCount.getDeadCenter();
+            score = (int)(player.transform.position.z / 2 * deadCenterText.getDeadCenter());
+            scoreText.text = score.ToString() + " x" + deadCenterText.getDeadCenter();
         }
         else
         {
